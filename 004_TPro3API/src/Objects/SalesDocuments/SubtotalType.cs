@@ -1,0 +1,9 @@
+namespace TPro3API.Objects.SalesDocuments
+{
+    /// <summary>
+    /// Named subtotal category.
+    /// </summary>
+    public sealed class SubtotalType : Related
+    {        
+    }
+}

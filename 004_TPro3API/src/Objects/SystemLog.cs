@@ -1,0 +1,14 @@
+using System;
+using TPro3API.Core;
+namespace TPro3API.Objects
+{
+    /// <summary>
+    /// Log entry recorded against a gateway.
+    /// </summary>
+    public class SystemLog : Core
+    {
+        public Gateway Gateway { get; set; }
+        public String Application { get; set; }
+        public String Message { get; set; }
+    }
+}
