@@ -310,7 +310,7 @@ namespace CSharpUpdater
                 try
                 {
                     // The timestamp down to the second keeps each run's backup folder separate.
-                    BackupDir = Directory.CreateDirectory(FolderPath + @"\support\" + DateTime.Now.ToString("MMddyyyy - HHmmss") + "-UpgradeBackup").ToString();
+                    BackupDir = Directory.CreateDirectory(FolderPath + @"\support\" + DateTime.Now.ToString("MMddyyyy - HHmmss") + "-UpgradeBackup").Name;
                     BackupPath = FolderPath + @"\support\" + BackupDir;
                     if (StationOrServer == "Server")
                     { Directory.CreateDirectory(BackupPath + @"\SQLBackup"); }

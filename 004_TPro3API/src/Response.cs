@@ -95,7 +95,7 @@ namespace TPro3API
                 new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("response",
                     new XElement("errors",
-                        new XElement("errror",
+                        new XElement("error",
                             new XElement("number", errornumber),
                             new XElement("description", errordescription)
                         )

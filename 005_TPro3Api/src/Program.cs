@@ -8,6 +8,7 @@ using TPro3API.Objects.Payments;
 using TPro3API.Authentication;
 using System.Configuration;
 using System.Runtime.InteropServices;
+using User = TPro3API.Authentication.User;
 
 namespace TPro3Api
 {
@@ -211,7 +212,7 @@ namespace TPro3Api
             {
                 RefName = "auth",
                 Account = new Account() { Name = "test-cc" },  //This is apparently an actual, existing account registered with the test server.. we just put the account name 'test-cc'
-                Type = TransactionType.SALE, //Charge a Sales doc... we charge sinv in this case
+                Type = TransactionType.Sale, //Charge a Sales doc... we charge sinv in this case
             };
 
             #endregion
@@ -242,6 +243,9 @@ namespace TPro3Api
             transaction.Customer = cust;
             transaction.Description = "";
             transaction.SalesDocument = sinv; // the invoice is being charged right HERE
+
+            createTransaction.Add(transaction);
+            content.Add(createTransaction);
 
             #endregion
 

@@ -1,5 +1,4 @@
 using System;
-using TPro3API.Core;
 namespace TPro3API.Objects
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using TPro3API.Core;
 using TPro3API.Objects;
 
 namespace TPro3API.Objects.Payments

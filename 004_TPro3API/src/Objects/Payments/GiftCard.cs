@@ -1,6 +1,4 @@
 using TPro3API.Objects.Payments.EntryModes;
-using TPro3API.Core;
-using TPro3API.Payments;
 
 namespace TPro3API.Objects.Payments
 {

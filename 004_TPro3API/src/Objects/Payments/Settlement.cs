@@ -1,4 +1,3 @@
-using TPro3API.Core;
 namespace TPro3API.Objects.Payments
 {
     /// <summary>

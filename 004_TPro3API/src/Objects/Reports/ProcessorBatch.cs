@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TPro3API.Core;
 using TPro3API.Objects;
 using TPro3API.Objects.POS;
 

@@ -1,5 +1,4 @@
 using System;
-using TPro3API.Core;
 using TPro3API.Objects;
 
 namespace TPro3API.Objects.Reports

@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Threading;
+using CSharpUpdater;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CSharpUpdater.Tests
+{
+    public class StationUpdateTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(root, true);
+        }
+
+        static void Write(string path, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        static void WaitFor(string path)
+        {
+            for (int i = 0; i < 100 && !File.Exists(path); i++) { Thread.Sleep(100); }
+        }
+
+        [Fact]
+        public void StationStepsBackUpCopyTheNewFilesAndBringBackTheListedReports()
+        {
+            string package = Path.Combine(root, "package"), station = Path.Combine(root, "station");
+            string tools = AppDomain.CurrentDomain.BaseDirectory;
+            File.Copy(Path.Combine(tools, "pmcustomsave.exe"), Path.Combine(Directory.CreateDirectory(package).FullName, "pmcustomsave.exe"));
+            File.Copy(Path.Combine(tools, "pmcustomsave.exe"), Path.Combine(package, "pmcustomretrieve.exe"));
+            Write(Path.Combine(package, "FILES.TXT"), "R100.FRX\r\n\r\nMISSING.FRX\r\n");
+            Write(Path.Combine(package, "FILEUPDATES", "pm.exe"), "new pm");
+            Write(Path.Combine(package, "FILEUPDATES", "_REPORTS", "R100.FRX"), "new R100");
+            Write(Path.Combine(package, "FILEUPDATES", "_REPORTS", "R200.FRX"), "new R200");
+            Write(Path.Combine(station, "pm.exe"), "old pm");
+            Write(Path.Combine(station, "Custom", "work.txt"), "custom work");
+            Write(Path.Combine(station, "_REPORTS", "R100.FRX"), "customized R100");
+            Write(Path.Combine(station, "_REPORTS", "R200.FRX"), "old R200");
+
+            InstallScreen.CurDir = package;
+            InstallScreen.FolderPath = station;
+            InstallScreen.ErrorState = false;
+            InstallScreen.Error = null;
+            var screen = new InstallScreen();
+
+            // The steps in the order Bgw_DoWork calls them for a station.
+            screen.CheckFolderPaths();
+            screen.CheckStationOrServer();
+            screen.CreateBackupDir();
+            screen.BackupPMFiles();
+            screen.CreateCustomFolder();
+            screen.CustomWorkSave();
+            Assert.Equal("Station", InstallScreen.StationOrServer);
+            screen.CopyOverNewVersionFiles();
+            screen.CustomWorkRecover();
+            screen.CustomerWorkRecover2Files();
+
+            Assert.False(InstallScreen.ErrorState, InstallScreen.Error);
+            string backup = InstallScreen.BackupPath.Replace('\\', '/');
+            Assert.Equal(Path.Combine(station, "support"), Path.GetDirectoryName(backup));
+            Assert.Equal("old pm", File.ReadAllText(Path.Combine(backup, "pm.exe")));
+            Assert.Equal("custom work", File.ReadAllText(Path.Combine(backup, "Custom", "work.txt")));
+            Assert.Equal("customized R100", File.ReadAllText(Path.Combine(backup, "_REPORTS", "R100.FRX")));
+            Assert.False(File.Exists(Path.Combine(station, "Custom", "work.txt")));
+            Assert.Equal("new pm", File.ReadAllText(Path.Combine(station, "pm.exe")));
+            Assert.Equal("customized R100", File.ReadAllText(Path.Combine(station, "_REPORTS", "R100.FRX")));
+            Assert.Equal("new R200", File.ReadAllText(Path.Combine(station, "_REPORTS", "R200.FRX")));
+            WaitFor(Path.Combine(station, "pmcustomsave.log"));
+            WaitFor(Path.Combine(station, "pmcustomretrieve.log"));
+            Assert.Contains("pmcustomsave ran", File.ReadAllText(Path.Combine(station, "pmcustomsave.log")));
+            Assert.Contains("pmcustomretrieve ran", File.ReadAllText(Path.Combine(station, "pmcustomretrieve.log")));
+        }
+
+        [Fact]
+        public void FailingStepWritesItsErrorToTheLogUnderCurDir()
+        {
+            InstallScreen.CurDir = Directory.CreateDirectory(root).FullName;
+            InstallScreen.SqlBackupDir = Path.Combine(root, "nothing-here");
+            InstallScreen.ErrorState = false;
+            var screen = new InstallScreen();
+
+            screen.CheckForBackupFiles();
+
+            Assert.True(InstallScreen.ErrorState);
+            string[] logs = Directory.GetFiles(Path.Combine(root, "Log"), "*.txt");
+            Assert.Single(logs);
+            Assert.Matches(@"^\d{14}\.txt$", Path.GetFileName(logs[0]));
+            Assert.Contains("Backup was not successfully found", File.ReadAllText(logs[0]));
+        }
+    }
+}
