@@ -31,6 +31,7 @@ namespace TPro3API
         /// Gets a value indicating if the TPro3 Object was updated
         /// </summary>
         [XAttribute("responsestatus")]
+        [XCustom(Name = "responsestatus")]
         public virtual bool IsSuccessful { get; protected set; }
 
         /// <summary>

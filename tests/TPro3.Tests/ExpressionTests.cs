@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TPro3API;
+using TPro3API.Functions;
+using TPro3API.Objects;
+using TPro3API.Objects.Payments;
+using Xunit;
+
+namespace TPro3.Tests
+{
+    public class ExpressionTests
+    {
+        [Fact]
+        public void TypedReadWritesItsAttributesFromItsExpressions()
+        {
+            var wanted = "C1";
+            var names = new List<string> { "C2", "C3" };
+            var read = new Read<Customer>
+            {
+                RefName = "customers",
+                FieldsExpression = c => new object[] { c.Name, c.DisplayName },
+                QueryExpression = c => (c.Name == wanted || names.Contains(c.Name)) && c.DisplayName != "x",
+                OrderBy = "name"
+            };
+            read.Gateways.Add("demo");
+            read.Gateways.Add("other");
+
+            var element = XSerializerOf(read);
+            Assert.Equal("read", element.Name.LocalName);
+            Assert.Equal("customer", (string)element.Attribute("object"));
+            Assert.Equal("name,displayname", (string)element.Attribute("fields"));
+            Assert.Equal("((name = 'C1' OR (name IN ('C2','C3'))) AND displayname != 'x')", (string)element.Attribute("query"));
+            Assert.Equal("demo,other", (string)element.Attribute("gateway"));
+            Assert.Equal("name", (string)element.Attribute("orderby"));
+
+            var accounts = new Read<StoredAccount>
+            {
+                FieldsExpression = s => new object[] { s.Name },
+                QueryExpression = s => s.Type == StoredAccountType.CreditCard && s.IsDefault
+            };
+            var accountsElement = XSerializerOf(accounts);
+            Assert.Equal("storedaccount", (string)accountsElement.Attribute("object"));
+            Assert.Equal("(type.name = 'Credit Card' AND isdefault = 'True')", (string)accountsElement.Attribute("query"));
+            Assert.Null(accountsElement.Attribute("gateway"));
+        }
+
+        [Fact]
+        public void ConditionFromAnExpressionComparesTheStatusOfAnEarlierObject()
+        {
+            var customer = new Customer { RefName = "customer" };
+
+            Assert.Equal("{!customer.responsestatus!} = 'success'", new Condition(() => customer.IsSuccessful).Expression);
+            Assert.Equal("{!customer.responsestatus!} != 'success'", new Condition(() => !customer.IsSuccessful).Expression);
+        }
+
+        [Fact]
+        public void RefFieldNeedsTheContainersRefName()
+        {
+            var named = new Read<Customer> { RefName = "cust" };
+            Assert.Equal("{!cust.displayname!}", named.RefField(c => c.DisplayName).Expression);
+
+            var unnamed = new Read<Customer>();
+            Assert.Throws<NotSupportedException>(() => unnamed.RefField(c => c.DisplayName));
+        }
+
+        static System.Xml.Linq.XElement XSerializerOf(object function)
+        {
+            return new Request { Content = new Content { (IFunction)function } }.Xml.Root.Element("content").Elements().Single();
+        }
+    }
+}
