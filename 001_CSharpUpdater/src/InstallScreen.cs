@@ -466,7 +466,7 @@ namespace CSharpUpdater
                 if (!ErrorState)
                 {
                     string tempm = CurrentPMVersion.Replace(".", "");
-                    string tempc = CurrentPMVersion.Replace(".", "");
+                    string tempc = CurrentCMVersion.Replace(".", "");
 
                     // "8.01" becomes 801, the lowest version accepted, and "11.02" becomes 1102.
                     // Only the digits count, so "8.1" would become 81 and be refused. If the
