@@ -313,7 +313,7 @@ namespace CSharpUpdater
                     BackupDir = Directory.CreateDirectory(FolderPath + @"\support\" + DateTime.Now.ToString("MMddyyyy - HHmmss") + "-UpgradeBackup").Name;
                     BackupPath = FolderPath + @"\support\" + BackupDir;
                     if (StationOrServer == "Server")
-                    { Directory.CreateDirectory(BackupPath + @"\SQLBackup"); }
+                    { Directory.CreateDirectory(BackupPath + @"\SQLBACKUP"); }
                 }
                 catch (Exception x)
                 {

@@ -8,34 +8,12 @@ using Xunit;
 
 namespace CSharpUpdater.Tests
 {
-    public class StationUpdateTests : IDisposable
+    public class StationUpdateTests : UpdaterTestBase
     {
-        readonly string root = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
-        {
-            Directory.SetCurrentDirectory(Path.GetTempPath());
-            Directory.Delete(root, true);
-        }
-
-        static void Write(string path, string text)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-        }
-
-        static void WaitFor(string path)
-        {
-            for (int i = 0; i < 100 && !File.Exists(path); i++) { Thread.Sleep(100); }
-        }
-
         [Fact]
         public void StationStepsBackUpCopyTheNewFilesAndBringBackTheListedReports()
         {
-            string package = Path.Combine(root, "package"), station = Path.Combine(root, "station");
-            string tools = AppDomain.CurrentDomain.BaseDirectory;
-            File.Copy(Path.Combine(tools, "pmcustomsave.exe"), Path.Combine(Directory.CreateDirectory(package).FullName, "pmcustomsave.exe"));
-            File.Copy(Path.Combine(tools, "pmcustomsave.exe"), Path.Combine(package, "pmcustomretrieve.exe"));
+            string package = Package, station = Install;
             Write(Path.Combine(package, "FILES.TXT"), "R100.FRX\r\n\r\nMISSING.FRX\r\n");
             Write(Path.Combine(package, "FILEUPDATES", "pm.exe"), "new pm");
             Write(Path.Combine(package, "FILEUPDATES", "_REPORTS", "R100.FRX"), "new R100");
@@ -45,10 +23,6 @@ namespace CSharpUpdater.Tests
             Write(Path.Combine(station, "_REPORTS", "R100.FRX"), "customized R100");
             Write(Path.Combine(station, "_REPORTS", "R200.FRX"), "old R200");
 
-            InstallScreen.CurDir = package;
-            InstallScreen.FolderPath = station;
-            InstallScreen.ErrorState = false;
-            InstallScreen.Error = null;
             var screen = new InstallScreen();
 
             // The steps in the order Bgw_DoWork calls them for a station.
@@ -82,15 +56,13 @@ namespace CSharpUpdater.Tests
         [Fact]
         public void FailingStepWritesItsErrorToTheLogUnderCurDir()
         {
-            InstallScreen.CurDir = Directory.CreateDirectory(root).FullName;
-            InstallScreen.SqlBackupDir = Path.Combine(root, "nothing-here");
-            InstallScreen.ErrorState = false;
+            InstallScreen.SqlBackupDir = Path.Combine(Root, "nothing-here");
             var screen = new InstallScreen();
 
             screen.CheckForBackupFiles();
 
             Assert.True(InstallScreen.ErrorState);
-            string[] logs = Directory.GetFiles(Path.Combine(root, "Log"), "*.txt");
+            string[] logs = Directory.GetFiles(Path.Combine(Package, "Log"), "*.txt");
             Assert.Single(logs);
             Assert.Matches(@"^\d{14}\.txt$", Path.GetFileName(logs[0]));
             Assert.Contains("Backup was not successfully found", File.ReadAllText(logs[0]));
