@@ -1,13 +1,18 @@
 #!/usr/bin/env bash
-# Builds every part of the solution and runs every test: the net10.0 tests with dotnet test and
-# the updater's net48 tests under Mono with xunit's console runner (in Xvfb when there is no
-# display). Ends with "N passed, N failed" and exits non-zero when a build or a test fails.
+# Builds every part of the solution and runs every test: the net10.0 tests with dotnet test, with
+# the HTTPS proxy stand-in up on fresh TPro3 data (stubs/with-proxy.sh), and the updater's net48
+# tests under Mono with xunit's console runner (in Xvfb when there is no display); those start the
+# SQL Server stand-in themselves. Ends with "N passed, N failed" and exits non-zero when a build or
+# a test fails.
 set -u
 cd "$(dirname "$0")"
 dotnet build Contoso.sln -nologo -v q || exit 1
 
 net_log=$(mktemp)
-dotnet test tests/TPro3.Tests/TPro3.Tests.csproj --no-build -nologo 2>&1 | tee "$net_log"
+tpro3_data=$(mktemp -d)
+PROXY_PORT=${PROXY_PORT:-18443} TPRO3_DATA="$tpro3_data" bash stubs/with-proxy.sh \
+  dotnet test tests/TPro3.Tests/TPro3.Tests.csproj --no-build -nologo 2>&1 | tee "$net_log"
+rm -rf "$tpro3_data"
 net_line=$(grep -E "Failed: +[0-9]+, Passed: +[0-9]+" "$net_log" | tail -n 1)
 net_passed=$(echo "$net_line" | sed -E 's/.*Passed: +([0-9]+).*/\1/')
 net_failed=$(echo "$net_line" | sed -E 's/.*Failed: +([0-9]+),.*/\1/')

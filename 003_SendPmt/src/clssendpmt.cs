@@ -79,7 +79,8 @@ namespace SendPmt
 
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
-            request.AllowWriteStreamBuffering = true;
+            request.AllowWriteStreamBuffering = false;
+            request.ContentLength = byteArray.Length;
             try
             {
                 stream = request.GetRequestStream();

@@ -144,7 +144,7 @@ namespace HttpsProxy
     /// <summary>
     /// Payments gateway stand-in: the gateway's own answers are not known here, so it answers, as
     /// plain text, which address was posted to and the name=value pairs it decoded from the form
-    /// post, one a line.
+    /// post, one a line. A form of one empty piece (nothing posted) gives no line.
     /// </summary>
     static class Gateway
     {
@@ -153,7 +153,8 @@ namespace HttpsProxy
             var reply = new StringBuilder();
             reply.Append("posted to https://").Append(host).Append(path)
                  .Append(path.EndsWith("posttest.pl") ? " (test)" : " (live)").Append('\n');
-            foreach (var pair in form.Split('&', StringSplitOptions.RemoveEmptyEntries))
+            // Every '&'-separated piece is a line, so an empty piece (a trailing '&') shows as an empty line.
+            foreach (var pair in form.Length == 0 ? Array.Empty<string>() : form.Split('&'))
             {
                 int equals = pair.IndexOf('=');
                 reply.Append(equals < 0 ? WebUtility.UrlDecode(pair)
