@@ -48,8 +48,8 @@ namespace TPro3API
         }
 
         /// <summary>
-        /// A value as the XML carries it: a Field as its expression or value, an enum by its Name,
-        /// dates in ISO 8601, numbers in the invariant culture. Null for no value.
+        /// A value as the XML carries it: a Field as its expression or value, an enum by its Name
+        /// (flags by number), dates in ISO 8601, numbers in the invariant culture. Null for no value.
         /// </summary>
         internal static string Format(object value)
         {
@@ -59,7 +59,13 @@ namespace TPro3API
                 return field.FieldExpression ?? (field.Value == null ? null : Format(field.Value));
             }
             if (value == null) { return null; }
-            if (value is Enum) { return ((Enum)value).GetName(); }
+            if (value is Enum)
+            {
+                // A combination of flags names no single member, so flags go as their number.
+                return value.GetType().GetTypeInfo().GetCustomAttribute<FlagsAttribute>() != null
+                    ? Convert.ToInt64(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture)
+                    : ((Enum)value).GetName();
+            }
             if (value is bool) { return XmlConvert.ToString((bool)value); }
             if (value is DateTime) { return XmlConvert.ToString((DateTime)value, XmlDateTimeSerializationMode.RoundtripKind); }
             if (value is DateTimeOffset) { return XmlConvert.ToString((DateTimeOffset)value); }

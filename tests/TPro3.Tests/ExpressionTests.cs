@@ -4,6 +4,7 @@ using System.Linq;
 using TPro3API;
 using TPro3API.Functions;
 using TPro3API.Objects;
+using TPro3API.Objects.Definition;
 using TPro3API.Objects.Payments;
 using Xunit;
 
@@ -62,6 +63,27 @@ namespace TPro3.Tests
 
             var unnamed = new Read<Customer>();
             Assert.Throws<NotSupportedException>(() => unnamed.RefField(c => c.DisplayName));
+        }
+
+        [Fact]
+        public void TriggerWritesWhatItsExpressionsSay()
+        {
+            var trigger = new Trigger<Customer>
+            {
+                Name = "rename",
+                FieldExpression = c => c.DisplayName,
+                ValidationExpression = c => c.DisplayName != "x",
+                ActivationMethod = TriggerActivation.BeforeCreate | TriggerActivation.BeforeUpdate,
+                BodyExpression = t => new Update { new Customer { Name = "C1", DisplayName = t.RefField(c => c.DisplayName) } }
+            };
+
+            var element = XSerializerOf(new Create { trigger }).Element("trigger");
+            Assert.Equal("customer", (string)element.Element("tableobject"));
+            Assert.Equal("displayname", (string)element.Element("fieldobject"));
+            Assert.Equal("displayname != 'x'", (string)element.Element("validation"));
+            Assert.Equal("5", (string)element.Element("activationmethod"));
+            var body = System.Xml.Linq.XElement.Parse((string)element.Element("body"));
+            Assert.Equal("{!customer.displayname!}", (string)body.Element("customer").Element("displayname"));
         }
 
         static System.Xml.Linq.XElement XSerializerOf(object function)

@@ -18,7 +18,7 @@ namespace TPro3API.Objects.Definition
         {
             get
             {
-                return FieldExpression != null ? ExpressionParser.GetField(FieldExpression) : null;
+                return FieldExpression != null ? ExpressionParser.GetField(FieldExpression.Body) : null;
             }
         }
 
