@@ -190,7 +190,7 @@ namespace HttpsProxy
                 var gateways = ((string)read.Attribute("gateway"))?.Split(',').Select(g => service.Resolve("gateway", g.Trim(), refIds)?["id"]).ToList()
                     ?? new List<string> { gateway };
                 var query = new Query((string)read.Attribute("query"));
-                IEnumerable<Dictionary<string, string>> records = service.Table(table)
+                IEnumerable<Dictionary<string, string>> records = service.tables.GetValueOrDefault(table ?? "", new List<Dictionary<string, string>>())
                     .Where(r => !r.TryGetValue("gateway", out var g) || gateways.Contains(g))
                     .Where(r => query.Test((reference, field) => reference == null ? service.Field(r, field) : Value(reference, field)));
                 foreach (var order in ((string)read.Attribute("orderby") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Reverse())
