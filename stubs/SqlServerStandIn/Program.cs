@@ -49,7 +49,6 @@ namespace SqlServerStandIn
         readonly SqlEngine engine;
         string loginDatabase = "master";
         string database = "master";
-        uint tdsVersion = 0x74000004;
 
         public TdsSession(TcpClient client, SqlEngine engine)
         {
@@ -153,7 +152,7 @@ namespace SqlServerStandIn
 
         byte[] LoginReply(byte[] login)
         {
-            tdsVersion = BinaryPrimitives.ReadUInt32LittleEndian(login.AsSpan(4));
+            uint tdsVersion = BinaryPrimitives.ReadUInt32LittleEndian(login.AsSpan(4));
             uint packetSize = BinaryPrimitives.ReadUInt32LittleEndian(login.AsSpan(8));
             int dbOffset = BinaryPrimitives.ReadUInt16LittleEndian(login.AsSpan(68));
             int dbLength = BinaryPrimitives.ReadUInt16LittleEndian(login.AsSpan(70));
