@@ -1015,7 +1015,6 @@ namespace CSharpUpdater
                 }
             }
 
-            sortedDT.Clear();
             VersionsToUpdate.Clear();
             SqlUpdateScripts.Clear();
 

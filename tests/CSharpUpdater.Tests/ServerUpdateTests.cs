@@ -82,18 +82,20 @@ namespace CSharpUpdater.Tests
             Assert.Equal(new[] { "0" }, Query("pawnmaster", "select count(*) from loans"));
         }
 
-        [Fact]
-        public void FailedCheckMasterScriptIsRolledBackFromTheBackup()
+        [Theory]
+        [InlineData(false, "1103", "pmu1103.a001.Checkbook.sql")]
+        [InlineData(true, "1102", "cmu1102.a001.Checks.sql")]
+        public void FailedScriptIsRolledBackFromTheBackup(bool checkMaster, string version, string failingScript)
         {
             Server("11.01", "11.01", "11.01", "11.01");
             Script(false, "1102", "pmu1102.a001.Loans.sql", "create table loans (id int)\r\nGO\r\ninsert into version values ('11.02', 'Database', '2026-02-01')");
-            Script(true, "1102", "cmu1102.a001.Checks.sql", "insert into checkbook values (1)");
+            Script(checkMaster, version, failingScript, "insert into checkbook values (1)");
             var screen = new InstallScreen();
 
             RunUpdate(screen);
 
             Assert.True(InstallScreen.ErrorState);
-            Assert.Contains("cmu1102.a001.Checks.sql", InstallScreen.Error);
+            Assert.Contains(failingScript, InstallScreen.Error);
             Assert.Contains("Invalid object name 'checkbook'", InstallScreen.Error);
             Assert.NotEmpty(screen.sortedDT.Rows.Cast<System.Data.DataRow>());
             Assert.Equal(new[] { "1" }, Query("pawnmaster", "select count(*) from sqlite_master where name = 'loans'"));
