@@ -645,6 +645,7 @@ namespace CSharpUpdater
                     // Lines are split on CRLF only. Blank lines are skipped below, but a file with
                     // bare LF line endings arrives as one line and fails Int32.Parse.
                     string[] TextInput = streamReader.ReadToEnd().Split(separatingStrings, StringSplitOptions.None);
+                    streamReader.Close();
                     foreach (string word in TextInput)
                     {
                         if (word.Trim() != "")
@@ -706,6 +707,7 @@ namespace CSharpUpdater
                     StreamReader streamReader2 = new StreamReader(CurDir + "\\VERSIONSCM.CSV");
                     string[] separatingStrings2 = { "\r\n" };
                     string[] TextInput2 = streamReader2.ReadToEnd().Split(separatingStrings2, StringSplitOptions.None);
+                    streamReader2.Close();
                     foreach (string word2 in TextInput2)
                     {
                         if (word2.Trim() != "")
@@ -934,7 +936,7 @@ namespace CSharpUpdater
 
                             //Read all lines of the file into a string array, based on the delimiter stringSeparators, an array containing both
                             //the CREATE PROCEDURE statement and the sp_procedure option setting statement is created.
-                            string[] SQLSTATEMENT = new StreamReader(CurDir + @"\PMUPDATE\" + tempversion + "\\" + ScriptName).ReadToEnd().Split(stringSeparators, StringSplitOptions.None);
+                            string[] SQLSTATEMENT = File.ReadAllText(CurDir + @"\PMUPDATE\" + tempversion + "\\" + ScriptName).Split(stringSeparators, StringSplitOptions.None);
                             foreach (string T in SQLSTATEMENT)
                             {
                                 /*Since we have 2 db's and we are not in their code at the time we need to skip any Go's in the code to prevent errors.
@@ -1094,7 +1096,7 @@ namespace CSharpUpdater
 
                             //Read all lines of the file into a string array, based on the delimiter stringSeparators, an array containing both
                             //the CREATE PROCEDURE statement and the sp_procedure option setting statement is created.
-                            string[] SQLSTATEMENT = new StreamReader(CurDir + @"\PMUPDATE\CMUpdate\" + tempversion + "\\" + ScriptName).ReadToEnd().Split(stringSeparators, StringSplitOptions.None);
+                            string[] SQLSTATEMENT = File.ReadAllText(CurDir + @"\PMUPDATE\CMUpdate\" + tempversion + "\\" + ScriptName).Split(stringSeparators, StringSplitOptions.None);
                             foreach (string T in SQLSTATEMENT)
                             {
                                 /*Since we have 2 db's and we are not in their code at the time we need to skip any Go's in the code to prevent errors.
@@ -1354,9 +1356,8 @@ namespace CSharpUpdater
                 // This changes the working directory of the whole process, not only of the started
                 // program.
                 System.IO.Directory.SetCurrentDirectory(FolderPath);
-                // Process.Start returns as soon as the program launches, and the updater does not
-                // wait for it to finish.
-                Process.Start(FolderPath + @"\pmcustomsave.exe");
+                // The updater waits for the save to finish before it goes on.
+                Process.Start(FolderPath + @"\pmcustomsave.exe").WaitForExit();
             }
             catch (Exception x)
             {
@@ -1373,7 +1374,7 @@ namespace CSharpUpdater
                 if (!File.Exists(FolderPath + @"\pmcustomretrieve.exe"))
                 { File.Copy(CurDir + @"\pmcustomretrieve.exe", FolderPath + @"\pmcustomretrieve.exe"); }
                 System.IO.Directory.SetCurrentDirectory(FolderPath);
-                Process.Start(FolderPath + @"\pmcustomretrieve.exe");
+                Process.Start(FolderPath + @"\pmcustomretrieve.exe").WaitForExit();
             }
             catch (Exception x)
             {
@@ -1390,8 +1391,7 @@ namespace CSharpUpdater
             try
             {
                 // Only top-level files matching *Police.* are copied back, from the backup root,
-                // over the new ones. GetFiles returns an empty array when nothing matches. Any
-                // failure is swallowed without setting ErrorState.
+                // over the new ones. GetFiles returns an empty array when nothing matches.
                 string[] PoliceFile = System.IO.Directory.GetFiles(FolderPath, "*Police.*");
 
                 if (PoliceFile != null)
@@ -1406,7 +1406,9 @@ namespace CSharpUpdater
             }
             catch (Exception x)
             {
-
+                ErrorState = true;
+                Error = "Unable to copy back police files in PoliceFileRecover() - Details: " + x.ToString();
+                WriteToErrorLog();
             }
         }
 
@@ -1423,6 +1425,7 @@ namespace CSharpUpdater
                 StreamReader reader3 = new StreamReader(CurDir + "\\FILES.TXT");
                 string[] separatingStrings3 = { "\r\n" };
                 string[] TXTFILE = reader3.ReadToEnd().Split(separatingStrings3, StringSplitOptions.None);
+                reader3.Close();
                 string temp;
                 foreach (string word3 in TXTFILE)
                 {
@@ -1511,7 +1514,7 @@ namespace CSharpUpdater
                 }
 
                 //This is to update any stations, which is the .exe files, 
-                if (StationOrServer == "Station")
+                if (StationOrServer == "Station" && ErrorState == false)
                 {
                     CopyOverNewVersionFiles();
                     CustomWorkRecover();
@@ -1540,15 +1543,14 @@ namespace CSharpUpdater
         {
             if (ErrorState == false)
             {
-                // e.ProgressPercentage is used as an increment, not a percentage. The ProgressBar
-                // Value setter throws once the sum passes Maximum, which is 100 by default, so the
-                // reports from one run must total no more than that.
-                ProgressBar.Value = ProgressBar.Value + e.ProgressPercentage;
+                // e.ProgressPercentage is used as an increment, not a percentage. The sum is held at
+                // Maximum, which is 100 by default, since the Value setter throws past it.
+                ProgressBar.Value = Math.Min(ProgressBar.Maximum, ProgressBar.Value + e.ProgressPercentage);
                 UpdateTextBox.Text = CurrentStatus;
             }
             else if (ErrorState == true)
             {
-                ProgressBar.Value = ProgressBar.Value + e.ProgressPercentage;
+                ProgressBar.Value = Math.Min(ProgressBar.Maximum, ProgressBar.Value + e.ProgressPercentage);
                 UpdateTextBox.Text = CurrentStatus;
             }
         }
@@ -1697,6 +1699,13 @@ namespace CSharpUpdater
                 ErrorForm ef = new ErrorForm();
                 ef.Show();
                 MessageBox.Show("Files were rolled back but sql data was not able to be rolled back. Please contact technical support for further assistance updating your software.");
+            }
+            else
+            {
+                this.Hide();
+                ErrorForm ef = new ErrorForm();
+                ef.Show();
+                MessageBox.Show("Neither files nor sql data were able to be rolled back. Please contact technical support for further assistance updating your software.");
             }
 
         }

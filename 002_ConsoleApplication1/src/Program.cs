@@ -79,11 +79,12 @@ namespace ConsoleApplication1
             }
             else
             {
-                // On failure no XML file is written.
+                // On failure no XML file is written; the errors are printed and the exit code is 1.
                 foreach (TPro3API.Error error in response.Errors)
                 {
-
+                    Console.WriteLine(error);
                 }
+                Environment.ExitCode = 1;
             }
         }
     }

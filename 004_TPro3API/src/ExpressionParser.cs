@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -145,6 +146,8 @@ namespace TPro3API
                         memberExpression = unaryExpress.Operand as MemberExpression;
                     else if (unaryExpress.Operand.NodeType == ExpressionType.Convert)
                         memberExpression = (unaryExpress.Operand as UnaryExpression).Operand as MemberExpression;
+                    if (memberExpression == null)
+                        throw new NotSupportedException("Only a member can be negated: " + unaryExpress.Operand.NodeType);
 
                     // !x becomes "x != 'True'", or "x != 'success'" for IsSuccessful. With object
                     // names it becomes "{!x!} != 'True'".
@@ -165,11 +168,11 @@ namespace TPro3API
                     if (constExpression != null)
                     {
                         var tag = ((FieldInfo)memberExpression.Member).GetValue(constExpression.Value);
-                        if (tag.GetType().GetTypeInfo().IsEnum)
+                        if (tag != null && tag.GetType().GetTypeInfo().IsEnum)
                         {
                             tag = ((Enum)tag).GetName();
                         }
-                        return FormatConstant(Expression.Constant(tag.ToString()), false);
+                        return FormatConstant(Expression.Constant(Convert.ToString(tag, CultureInfo.InvariantCulture)), false);
 
                     }
                     var memberName = BuildMemberName(memberExpression, useObjName);
@@ -357,7 +360,7 @@ namespace TPro3API
             {
                 type = type.GenericTypeArguments[0];
             }
-            if (val.GetType().GetTypeInfo().IsEnum)
+            if (val != null && val.GetType().GetTypeInfo().IsEnum)
             {
                 val = ((Enum)val).GetName();
             }
@@ -367,13 +370,13 @@ namespace TPro3API
             {
                 if (!numeric.Contains((type)))
                 {
-                    return string.Format("'{0}'", val);
+                    return string.Format("'{0}'", Convert.ToString(val).Replace("'", "''"));
                 }
             }
 
-            // Unquoted values use ToString, which follows the current culture for decimals and
-            // doubles.
-            return val.ToString();
+            // Unquoted values are written in the invariant culture, so decimals and doubles keep a
+            // point as their separator.
+            return Convert.ToString(val, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -107,13 +107,15 @@ namespace TPro3API
                 reset = new AutoResetEvent(false);
                 t = req.BeginGetResponse(r => reset.Set(), null);
                 reset.WaitOne();
-                var response = (HttpWebResponse)req.EndGetResponse(t);
-                // A completed response with any status other than 200 becomes code "999.999".
-                if ((int)response.StatusCode != 200)
-                    return new Response("999.999", "Server Responded with: " + response.StatusDescription);
-                
+                using (var response = (HttpWebResponse)req.EndGetResponse(t))
+                {
+                    // A completed response with any status other than 200 becomes code "999.999".
+                    if ((int)response.StatusCode != 200)
+                        return new Response("999.999", "Server Responded with: " + response.StatusDescription);
 
-                return Response.Deserialize(response.GetResponseStream());
+
+                    return Response.Deserialize(response.GetResponseStream());
+                }
             }
             catch (Exception ex)
             {

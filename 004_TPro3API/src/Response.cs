@@ -94,10 +94,12 @@ namespace TPro3API
             Xml = new XDocument(
                 new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("response",
-                    new XElement("errors",
-                        new XElement("error",
-                            new XElement("number", errornumber),
-                            new XElement("description", errordescription)
+                    new XElement("authentication",
+                        new XElement("errors",
+                            new XElement("error",
+                                new XElement("number", errornumber),
+                                new XElement("description", errordescription)
+                            )
                         )
                     )
                 )

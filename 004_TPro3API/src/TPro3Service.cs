@@ -76,16 +76,17 @@ namespace TPro3API
                 result = webRequest.BeginGetResponse((r) => { reset.Set(); }, null);
 
                 reset.WaitOne();
-                var httpWebResponse = (HttpWebResponse)webRequest.EndGetResponse(result);
-
-                // Any status other than 200 becomes error 999.999 and the body is not read.
-                if (httpWebResponse.StatusCode != HttpStatusCode.OK)
+                using (var httpWebResponse = (HttpWebResponse)webRequest.EndGetResponse(result))
                 {
-                    return new Response("999.999", "Server Responded with: " + httpWebResponse.StatusDescription);
+                    // Any status other than 200 becomes error 999.999 and the body is not read.
+                    if (httpWebResponse.StatusCode != HttpStatusCode.OK)
+                    {
+                        return new Response("999.999", "Server Responded with: " + httpWebResponse.StatusDescription);
+                    }
+
+
+                    return DeserializeStream(httpWebResponse.GetResponseStream());
                 }
-
-
-                return DeserializeStream(httpWebResponse.GetResponseStream());
 
             }
             catch (Exception ex)
@@ -143,15 +144,16 @@ namespace TPro3API
                 result = webRequest.BeginGetResponse((r) => { reset.Set(); }, null);
 
                 reset.WaitOne();
-                var httpWebResponse = (HttpWebResponse)webRequest.EndGetResponse(result);
-
-                if (httpWebResponse.StatusCode != HttpStatusCode.OK)
+                using (var httpWebResponse = (HttpWebResponse)webRequest.EndGetResponse(result))
                 {
-                    return new Response("999.999", "Server Responded with: " + httpWebResponse.StatusDescription);
+                    if (httpWebResponse.StatusCode != HttpStatusCode.OK)
+                    {
+                        return new Response("999.999", "Server Responded with: " + httpWebResponse.StatusDescription);
+                    }
+
+
+                    return DeserializeStream(httpWebResponse.GetResponseStream());
                 }
-
-
-                return DeserializeStream(httpWebResponse.GetResponseStream());
 
             }
             catch (Exception ex)

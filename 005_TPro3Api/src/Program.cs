@@ -157,7 +157,7 @@ namespace TPro3Api
             };
 
             //Set the name of the sales invoice
-            sinv.Name = string.Format("INV{0:00000000000000000000}", cTicketnum);
+            sinv.Name = string.Format("INV{0:00000000000000000000}", Convert.ToDecimal(cTicketnum));
 
             //Create new sales document line item
             LineItem lineItem = new LineItem();

@@ -31,9 +31,11 @@ namespace CSharpUpdater.Tests
             screen.BackupPMFiles();
             screen.CreateCustomFolder();
             screen.CustomWorkSave();
+            Assert.Contains("pmcustomsave ran", File.ReadAllText(Path.Combine(station, "pmcustomsave.log")));
             Assert.Equal("Station", InstallScreen.StationOrServer);
             screen.CopyOverNewVersionFiles();
             screen.CustomWorkRecover();
+            Assert.Contains("pmcustomretrieve ran", File.ReadAllText(Path.Combine(station, "pmcustomretrieve.log")));
             screen.CustomerWorkRecover2Files();
 
             Assert.False(InstallScreen.ErrorState, InstallScreen.Error);
@@ -46,10 +48,21 @@ namespace CSharpUpdater.Tests
             Assert.Equal("new pm", File.ReadAllText(Path.Combine(station, "pm.exe")));
             Assert.Equal("customized R100", File.ReadAllText(Path.Combine(station, "_REPORTS", "R100.FRX")));
             Assert.Equal("new R200", File.ReadAllText(Path.Combine(station, "_REPORTS", "R200.FRX")));
-            WaitFor(Path.Combine(station, "pmcustomsave.log"));
-            WaitFor(Path.Combine(station, "pmcustomretrieve.log"));
-            Assert.Contains("pmcustomsave ran", File.ReadAllText(Path.Combine(station, "pmcustomsave.log")));
-            Assert.Contains("pmcustomretrieve ran", File.ReadAllText(Path.Combine(station, "pmcustomretrieve.log")));
+        }
+
+        [Fact]
+        public void StationWhoseCustomWorkCannotBeSavedKeepsItsProgramFiles()
+        {
+            File.Delete(Path.Combine(Package, "pmcustomsave.exe"));
+            Write(Path.Combine(Package, "FILES.TXT"), "");
+            Write(Path.Combine(Package, "FILEUPDATES", "pm.exe"), "new pm");
+            Write(Path.Combine(Install, "pm.exe"), "old pm");
+
+            RunUpdate(new InstallScreen());
+
+            Assert.True(InstallScreen.ErrorState);
+            Assert.Contains("Issue in CustomWorkSave()", InstallScreen.Error);
+            Assert.Equal("old pm", File.ReadAllText(Path.Combine(Install, "pm.exe")));
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Linq.Expressions;
 using TPro3API;
 using TPro3API.Functions;
 using TPro3API.Objects;
@@ -47,6 +49,36 @@ namespace TPro3.Tests
         }
 
         [Fact]
+        public void QueryValuesAreWrittenAsTheServiceReadsThem()
+        {
+            string none = null;
+            var minimum = 12.5m;
+            var names = new List<string> { "C2" };
+            var culture = CultureInfo.CurrentCulture;
+            var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                Assert.Equal("name = 'O''Hara'", Query<Customer>(c => c.Name == "O'Hara"));
+                Assert.Equal("displayname = ''", Query<Customer>(c => c.DisplayName == null));
+                Assert.Equal("name = ''", Query<Customer>(c => c.Name == none));
+                Assert.Equal("amount > 12.5", Query<Transaction>(t => t.Amount > 12.5m));
+                Assert.Equal("amount >= '12.5'", Query<Transaction>(t => t.Amount >= minimum));
+                Assert.Throws<NotSupportedException>(() => Query<Customer>(c => !names.Contains(c.Name)));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        static string Query<T>(Expression<Func<T, bool>> expression) where T : RefObject
+        {
+            return new Read<T> { QueryExpression = expression }.Query;
+        }
+
+        [Fact]
         public void ConditionFromAnExpressionComparesTheStatusOfAnEarlierObject()
         {
             var customer = new Customer { RefName = "customer" };
@@ -73,6 +105,7 @@ namespace TPro3.Tests
                 Name = "rename",
                 FieldExpression = c => c.DisplayName,
                 ValidationExpression = c => c.DisplayName != "x",
+                FieldUpdateExpression = c => c.DisplayName == "Ann Lee",
                 ActivationMethod = TriggerActivation.BeforeCreate | TriggerActivation.BeforeUpdate,
                 BodyExpression = t => new Update { new Customer { Name = "C1", DisplayName = t.RefField(c => c.DisplayName) } }
             };
@@ -81,6 +114,7 @@ namespace TPro3.Tests
             Assert.Equal("customer", (string)element.Element("tableobject"));
             Assert.Equal("displayname", (string)element.Element("fieldobject"));
             Assert.Equal("displayname != 'x'", (string)element.Element("validation"));
+            Assert.Equal("displayname='Ann Lee'", (string)element.Element("fieldupdate"));
             Assert.Equal("5", (string)element.Element("activationmethod"));
             var body = System.Xml.Linq.XElement.Parse((string)element.Element("body"));
             Assert.Equal("{!customer.displayname!}", (string)body.Element("customer").Element("displayname"));

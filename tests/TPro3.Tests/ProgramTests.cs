@@ -28,6 +28,11 @@ namespace TPro3.Tests
 
         string Run(string program, params string[] args)
         {
+            return Run(0, program, args);
+        }
+
+        string Run(int exitCode, string program, params string[] args)
+        {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -42,7 +47,7 @@ namespace TPro3.Tests
             using var process = Process.Start(start);
             var output = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
-            Assert.Equal(0, process.ExitCode);
+            Assert.Equal(exitCode, process.ExitCode);
             return output;
         }
 
@@ -83,11 +88,16 @@ namespace TPro3.Tests
             var read = XDocument.Load(Path.Combine(work, "pmtresponse.xml")).Root.Element("content").Element("read");
             Assert.Equal("transactionread", (string)read.Attribute("refname"));
             var transaction = Assert.Single(read.Elements("transaction"));
-            Assert.Equal("INV00000000012345678", (string)transaction.Element("salesdocumentname"));
+            Assert.Equal("INV00000000000012345678", (string)transaction.Element("salesdocumentname"));
             Assert.Equal("12.50", (string)transaction.Element("amount"));
 
             Run(ConsoleApplication1, "2020-01-01", "2020-12-31", "TPro3Api", "demo", "demo@contoso.example", "demo-password", "1.0");
             Assert.Empty(XDocument.Load(Path.Combine(work, "pmtresponse.xml")).Root.Element("content").Element("read").Elements());
+
+            File.Delete(Path.Combine(work, "pmtresponse.xml"));
+            var failed = Run(1, ConsoleApplication1, today, today + " 23:59:59", "TPro3Api", "demo", "demo@contoso.example", "wrong", "1.0");
+            Assert.StartsWith("100.001: ", failed);
+            Assert.False(File.Exists(Path.Combine(work, "pmtresponse.xml")));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Xml.Linq;
 using TPro3API;
+using TPro3API.Functions;
 using TPro3API.Objects;
 using TPro3API.Objects.Payments;
 using Xunit;
@@ -18,7 +19,7 @@ namespace TPro3.Tests
         <transactiontype>Sale</transactiontype><transactionstate>Captured</transactionstate><isapproved>true</isapproved>
         <createon>2026-12-01T10:00:00</createon>
       </transaction>
-      <customnote><text>hello</text></customnote>
+      <customnote><text>hello</text><customer.id>0c0b1a7e-2f43-4d7b-9a55-33b0f1f6a001</customer.id></customnote>
     </read>
     <update responsestatus='failure'>
       <customer refname='customer' responsestatus='failure'>
@@ -63,6 +64,19 @@ namespace TPro3.Tests
             var create = Assert.IsType<Response.Create>(Assert.Single(condition.Items));
             Assert.True(create.IsSuccessful);
             Assert.Equal("C1", Assert.IsType<Customer>(Assert.Single(create.Items)).ToString());
+        }
+
+        [Fact]
+        public void GenericObjectFromAReplyGivesItsRelationshipIdAndIsWrittenBackWithAnEmptyField()
+        {
+            var note = Response.Load(XDocument.Parse(Reply))["transactionread"].Items.OfType<Generic>().Single();
+
+            Assert.Equal("0c0b1a7e-2f43-4d7b-9a55-33b0f1f6a001", note.GetRelationshipField("customer"));
+
+            note.SetFieldValue<string>(null, "text");
+            var written = new Request { Content = new Content { new Update { note } } }.Xml.Root.Element("content").Element("update").Element("customnote");
+            Assert.Equal("", (string)written.Element("text"));
+            Assert.Equal("0c0b1a7e-2f43-4d7b-9a55-33b0f1f6a001", (string)written.Element("customer.id"));
         }
 
         [Fact]

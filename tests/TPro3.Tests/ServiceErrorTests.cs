@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using TPro3API;
 using TPro3API.Functions;
@@ -22,15 +23,34 @@ namespace TPro3.Tests
 
             public HttpWebRequest Create(Uri endpoint)
             {
-                var request = (HttpWebRequest)WebRequest.Create(SyncTarget);
-                request.Proxy = null;
-                return request;
+                return (HttpWebRequest)WebRequest.Create(SyncTarget);
             }
 
             public Task<HttpResponseMessage> PostAsync(Uri endpoint, HttpContent content)
             {
                 return Post();
             }
+        }
+
+        /// <summary>
+        /// Answers each request on the connection with 202 and a body.
+        /// </summary>
+        static void AnswerAccepted(Socket socket)
+        {
+            var buffer = new byte[65536];
+            var received = "";
+            try
+            {
+                int count;
+                while ((count = socket.Receive(buffer)) > 0)
+                {
+                    received += Encoding.ASCII.GetString(buffer, 0, count);
+                    if (!received.Contains("</request>")) continue;
+                    received = "";
+                    socket.Send(Encoding.ASCII.GetBytes("HTTP/1.1 202 Accepted\r\nContent-Length: 8\r\n\r\naccepted"));
+                }
+            }
+            catch (SocketException) { }
         }
 
         static Read AnyRead() { return new Read { Object = "customer", Fields = "name" }; }
@@ -51,7 +71,7 @@ namespace TPro3.Tests
             var response = await service.SendRequestAsync(AnyRead());
             Assert.False(response.IsSuccessful);
             Assert.Equal("001.100: Unknown Exception: refused", Assert.Single(response.Errors).ToString());
-            Assert.Equal("001.100", (string)response.Xml.Root.Element("errors").Element("error").Element("number"));
+            Assert.Equal("001.100", (string)response.Xml.Root.Element("authentication").Element("errors").Element("error").Element("number"));
         }
 
         [Fact]
@@ -63,20 +83,29 @@ namespace TPro3.Tests
             var client = new FailingClient { SyncTarget = new Uri("http://127.0.0.1:" + port + "/xml") };
             var service = new TPro3Service(client);
 
-            // A reply other than 200 is not read.
-            var answer = Task.Run(() =>
+            // A reply other than 200 is not read, but it is closed, so both calls go over one
+            // connection.
+            int connections = 0;
+            Task.Run(() =>
             {
-                using (var socket = listener.AcceptSocket())
+                while (true)
                 {
-                    socket.Receive(new byte[65536]);
-                    socket.Send(Encoding.ASCII.GetBytes("HTTP/1.1 202 Accepted\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"));
+                    Socket socket;
+                    try { socket = listener.AcceptSocket(); } catch (Exception) { return; }
+                    Interlocked.Increment(ref connections);
+                    Task.Run(() => AnswerAccepted(socket));
                 }
             });
             Assert.Equal("999.999", Assert.Single(service.SendRequest(AnyRead()).Errors).Number);
-            answer.Wait();
+            Assert.Equal("999.999", Assert.Single(service.SendRequest(new Request { Content = new Content { AnyRead() } }).Errors).Number);
+            Assert.Equal(1, connections);
+            listener.Stop();
 
             // Nothing listening.
-            listener.Stop();
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            client.SyncTarget = new Uri("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/xml");
+            closed.Stop();
             Assert.Equal("001.101", Assert.Single(service.SendRequest(AnyRead()).Errors).Number);
         }
     }

@@ -73,7 +73,7 @@ namespace TPro3API.Objects
             // Relationships send IDs and Names. Returns the ID always if it is available.
             field = field.ToLower();
             // An ".id" key wins over ".name", and both win over the bare field name.
-            if (_fields.ContainsKey(field + ".id")) { return GetFieldValue<Guid>(field + ".id").ToString(); }
+            if (_fields.ContainsKey(field + ".id")) { return Convert.ToString(_fields[field + ".id"]); }
             else if(_fields.ContainsKey(field + ".name")) { return GetFieldValue<string>(field + ".name"); }
             return GetFieldValue<string>(field);
         }
@@ -82,8 +82,8 @@ namespace TPro3API.Objects
         {
             XElement element = new XElement(_objectname);
             if (RefName != null) { element.Add(new XElement("refname", RefName)); }
-            // Every stored value goes through ToString, so a null value throws here.
-            element.Add(_fields.Select(f => new XElement(f.Key.ToLower(), f.Value.ToString())));
+            // Every stored value goes through ToString; a null value gives an empty element.
+            element.Add(_fields.Select(f => new XElement(f.Key.ToLower(), Convert.ToString(f.Value))));
             return element;
         }
 

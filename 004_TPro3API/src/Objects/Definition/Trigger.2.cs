@@ -1,5 +1,6 @@
 using System;
 using System.Linq.Expressions;
+using System.Text.RegularExpressions;
 using TPro3API.Functions;
 
 namespace TPro3API.Objects.Definition
@@ -44,8 +45,8 @@ namespace TPro3API.Objects.Definition
         {
             get
             {
-                // All spaces are removed from the parsed text, including any inside literals.
-                return FieldUpdateExpression != null ? ExpressionParser.Parse(FieldUpdateExpression.Body,false).Replace(" ","") : null;
+                // Spaces are removed from the parsed text, except inside quoted literals.
+                return FieldUpdateExpression != null ? Regex.Replace(ExpressionParser.Parse(FieldUpdateExpression.Body,false), " (?=([^']*'[^']*')*[^']*$)", "") : null;
             }
         }
 

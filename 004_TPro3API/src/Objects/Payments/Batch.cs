@@ -9,10 +9,7 @@ namespace TPro3API.Objects.Payments
         public Gateway Gateway { get; set; }
         public Account Account { get; set; }
         public Status? Status { get; private set; }
-        /// <summary>
-        /// Double here, so volume totals can carry binary rounding.
-        /// </summary>
-        public Double VolumeSent { get; private set; }
+        public Decimal VolumeSent { get; private set; }
         public Int32 CountSent { get; private set; }
         public string ReferenceID { get; set; }
         public DateTimeOffset ApprovedOn { get; private set; }
