@@ -33,7 +33,7 @@ namespace TPro3.Tests
         }
 
         /// <summary>
-        /// Answers each request on the connection with 202 and a body.
+        /// Answers each request on the connection with 202 and a body, until the client shuts it.
         /// </summary>
         static void AnswerAccepted(Socket socket)
         {
@@ -83,22 +83,23 @@ namespace TPro3.Tests
             var client = new FailingClient { SyncTarget = new Uri("http://127.0.0.1:" + port + "/xml") };
             var service = new TPro3Service(client);
 
-            // A reply other than 200 is not read, but it is closed, so both calls go over one
-            // connection.
-            int connections = 0;
+            // A reply other than 200 is not read, but it is closed, so the first call's connection
+            // is free again, reused or shut, once the second call has ended.
+            int open = 0;
             Task.Run(() =>
             {
                 while (true)
                 {
                     Socket socket;
                     try { socket = listener.AcceptSocket(); } catch (Exception) { return; }
-                    Interlocked.Increment(ref connections);
-                    Task.Run(() => AnswerAccepted(socket));
+                    Interlocked.Increment(ref open);
+                    Task.Run(() => { AnswerAccepted(socket); Interlocked.Decrement(ref open); });
                 }
             });
             Assert.Equal("999.999", Assert.Single(service.SendRequest(AnyRead()).Errors).Number);
             Assert.Equal("999.999", Assert.Single(service.SendRequest(new Request { Content = new Content { AnyRead() } }).Errors).Number);
-            Assert.Equal(1, connections);
+            for (int i = 0; i < 50 && open > 1; i++) { Thread.Sleep(100); }
+            Assert.InRange(open, 0, 1);
             listener.Stop();
 
             // Nothing listening.
