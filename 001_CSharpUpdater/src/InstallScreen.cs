@@ -704,16 +704,16 @@ namespace CSharpUpdater
                     sortedDT.Rows.Clear();
                     Dt.Rows.Clear();
 
-                    StreamReader streamReader2 = new StreamReader(CurDir + "\\VERSIONSCM.CSV");
-                    string[] separatingStrings2 = { "\r\n" };
-                    string[] TextInput2 = streamReader2.ReadToEnd().Split(separatingStrings2, StringSplitOptions.None);
-                    streamReader2.Close();
-                    foreach (string word2 in TextInput2)
+                    StreamReader streamReader = new StreamReader(CurDir + "\\VERSIONSCM.CSV");
+                    string[] separatingStrings = { "\r\n" };
+                    string[] TextInput = streamReader.ReadToEnd().Split(separatingStrings, StringSplitOptions.None);
+                    streamReader.Close();
+                    foreach (string word in TextInput)
                     {
-                        if (word2.Trim() != "")
+                        if (word.Trim() != "")
                         {
                             DR = Dt.NewRow();
-                            Dt.Rows.Add(word2);
+                            Dt.Rows.Add(word);
                         }
                     }
 
@@ -758,16 +758,16 @@ namespace CSharpUpdater
             // throwing. A missing installed exe therefore always counts as older, and a missing
             // update exe never counts as newer. If both exes are newer, the files are copied
             // twice.
-            DateTime dateTime1 = System.IO.File.GetLastWriteTime(FolderPath + @"\pm.exe");
-            DateTime dateTime2 = System.IO.File.GetLastWriteTime(CurDir + @"\FILEUPDATES\pm.exe");
-            if (dateTime2 > dateTime1)
+            DateTime installedPmTime = System.IO.File.GetLastWriteTime(FolderPath + @"\pm.exe");
+            DateTime updatePmTime = System.IO.File.GetLastWriteTime(CurDir + @"\FILEUPDATES\pm.exe");
+            if (updatePmTime > installedPmTime)
             {
                 CopyOverNewVersionFiles();
                 LetterUpdate = true;
             }
-            DateTime dateTime4 = System.IO.File.GetLastWriteTime(FolderPath + @"\cm.exe");
-            DateTime dateTime5 = System.IO.File.GetLastWriteTime(CurDir + @"\FILEUPDATES\cm.exe");
-            if (dateTime5 > dateTime4)
+            DateTime installedCmTime = System.IO.File.GetLastWriteTime(FolderPath + @"\cm.exe");
+            DateTime updateCmTime = System.IO.File.GetLastWriteTime(CurDir + @"\FILEUPDATES\cm.exe");
+            if (updateCmTime > installedCmTime)
             {
                 CopyOverNewVersionFiles();
                 LetterUpdate = true;
@@ -877,16 +877,16 @@ namespace CSharpUpdater
                         {
                             string name = new System.IO.FileInfo(sFile).Name;
                             int decimalfound = name.IndexOf(".");
-                            string pre;
-                            string pre2;
+                            string letter;
+                            string number;
                             // For "Pmu0801.a810.CreateView.Sql" the first dot is at index 7, so
                             // the letter is the character at 8 ("a") and the number is the three
                             // characters from 9 ("810"). A name with fewer than four characters
                             // after its first dot throws here, and the catch turns that into
                             // ErrorState.
-                            pre = name.Substring((decimalfound + 1), 1);
-                            pre2 = name.Substring((decimalfound + 2), 3);
-                            SqlUpdateScripts.Rows.Add(name, pre, pre2, CurrentRow);
+                            letter = name.Substring((decimalfound + 1), 1);
+                            number = name.Substring((decimalfound + 2), 3);
+                            SqlUpdateScripts.Rows.Add(name, letter, number, CurrentRow);
                         }
                     }
                 }
@@ -937,20 +937,20 @@ namespace CSharpUpdater
                             //Read all lines of the file into a string array, based on the delimiter stringSeparators, an array containing both
                             //the CREATE PROCEDURE statement and the sp_procedure option setting statement is created.
                             string[] SQLSTATEMENT = File.ReadAllText(CurDir + @"\PMUPDATE\" + tempversion + "\\" + ScriptName).Split(stringSeparators, StringSplitOptions.None);
-                            foreach (string T in SQLSTATEMENT)
+                            foreach (string Batch in SQLSTATEMENT)
                             {
                                 /*Since we have 2 db's and we are not in their code at the time we need to skip any Go's in the code to prevent errors.
                                  * here we are doing that and also we are checking for the "use" statements to read the file and parse out if it's
                                  * on the contrary to what we just did. Then if the use is found, we just run the whole script on that database and 
                                  * all of the Go's and everything will be handled via the database selection instead of C# being able to handle it.
                                  */
-                                if (!string.IsNullOrEmpty(T))
+                                if (!string.IsNullOrEmpty(Batch))
                                 {
-                                    string Removegos = System.Text.RegularExpressions.Regex.Replace(T, "\r\nGO", " ");
-                                    Removegos = System.Text.RegularExpressions.Regex.Replace(T, "\r\ngo", " ");
+                                    string Removegos = System.Text.RegularExpressions.Regex.Replace(Batch, "\r\nGO", " ");
+                                    Removegos = System.Text.RegularExpressions.Regex.Replace(Batch, "\r\ngo", " ");
                                     Removegos = System.Text.RegularExpressions.Regex.Replace(Removegos, "\tGO ", " ");
                                     // A batch that is only "/" is run on neither database.
-                                    if (!(T.Trim() == "/"))
+                                    if (!(Batch.Trim() == "/"))
                                     {
                                         // A batch that names another database (USE AUDIT, USE
                                         // PAWNMASTER, USE ARCHIVE, [AUDIT] or PM_PICTS) marks the
@@ -1046,11 +1046,11 @@ namespace CSharpUpdater
                         {
                             string name = new System.IO.FileInfo(sFile).Name;
                             int decimalfound = name.IndexOf(".");
-                            string pre;
-                            string pre2;
-                            pre = name.Substring((decimalfound + 1), 1);
-                            pre2 = name.Substring((decimalfound + 2), 3);
-                            SqlUpdateScripts.Rows.Add(name, pre, pre2, CurrentRow);
+                            string letter;
+                            string number;
+                            letter = name.Substring((decimalfound + 1), 1);
+                            number = name.Substring((decimalfound + 2), 3);
+                            SqlUpdateScripts.Rows.Add(name, letter, number, CurrentRow);
                         }
                     }
                 }
@@ -1097,19 +1097,19 @@ namespace CSharpUpdater
                             //Read all lines of the file into a string array, based on the delimiter stringSeparators, an array containing both
                             //the CREATE PROCEDURE statement and the sp_procedure option setting statement is created.
                             string[] SQLSTATEMENT = File.ReadAllText(CurDir + @"\PMUPDATE\CMUpdate\" + tempversion + "\\" + ScriptName).Split(stringSeparators, StringSplitOptions.None);
-                            foreach (string T in SQLSTATEMENT)
+                            foreach (string Batch in SQLSTATEMENT)
                             {
                                 /*Since we have 2 db's and we are not in their code at the time we need to skip any Go's in the code to prevent errors.
                                  * here we are doing that and also we are checking for the "use" statements to read the file and parse out if it's
                                  * on the contrary to what we just did. Then if the use is found, we just run the whole script on that database and 
                                  * all of the Go's and everything will be handled via the database selection instead of C# being able to handle it.
                                  */
-                                if (!string.IsNullOrEmpty(T))
+                                if (!string.IsNullOrEmpty(Batch))
                                 {
-                                    string Removegos = System.Text.RegularExpressions.Regex.Replace(T, "\r\nGO", " ");
-                                    Removegos = System.Text.RegularExpressions.Regex.Replace(T, "\r\ngo", " ");
+                                    string Removegos = System.Text.RegularExpressions.Regex.Replace(Batch, "\r\nGO", " ");
+                                    Removegos = System.Text.RegularExpressions.Regex.Replace(Batch, "\r\ngo", " ");
                                     Removegos = System.Text.RegularExpressions.Regex.Replace(Removegos, "\tGO ", " ");
-                                    if (!(T.Trim() == "/"))
+                                    if (!(Batch.Trim() == "/"))
                                     {
                                         if (Removegos.ToUpper().Contains("USE AUDIT") || Removegos.ToUpper().Contains("USE PAWNMASTER") || Removegos.ToUpper().Contains("USE ARCHIVE") || Removegos.ToUpper().Contains("[AUDIT]") || Removegos.ToUpper().Contains("PM_PICTS") || Removegos.ToUpper().Contains("USE [PAWNMASTER]"))
                                         { usecommand = ScriptName; }
@@ -1240,22 +1240,22 @@ namespace CSharpUpdater
             try
             {
                 int i = 1;
-                string Command1 = "";
-                string Command2 = "";
+                string SingleUserCommand = "";
+                string MultiUserCommand = "";
                 string Database = "";
-                string Backuposition = "";
-                int FLAGS = 0;
+                string BackupFile = "";
+                int FileNumber = 0;
                 while (i != 4)
                 {
-                    // FLAGS is the backup set position inside the file. Pawnmaster is set 1 and
-                    // audit is set 2 of pmDatabak.dat, and pm_picts is set 1 of pmPICSbak.dat,
+                    // FileNumber is the backup set position inside the file. Pawnmaster is set 1
+                    // and audit is set 2 of pmDatabak.dat, and pm_picts is set 1 of pmPICSbak.dat,
                     // matching the order BackupSQLDB writes them.
                     if (i == 1)
-                    { Database = "pawnmaster"; Command1 = "ALTER DATABASE pawnmaster SET SINGLE_USER WITH ROLLBACK IMMEDIATE"; Command2 = "ALTER DATABASE pawnmaster SET MULTI_USER WITH ROLLBACK IMMEDIATE"; Backuposition = BackupPath + @"\SQLBACKUP\pmDatabak.dat"; FLAGS = 1; }
+                    { Database = "pawnmaster"; SingleUserCommand = "ALTER DATABASE pawnmaster SET SINGLE_USER WITH ROLLBACK IMMEDIATE"; MultiUserCommand = "ALTER DATABASE pawnmaster SET MULTI_USER WITH ROLLBACK IMMEDIATE"; BackupFile = BackupPath + @"\SQLBACKUP\pmDatabak.dat"; FileNumber = 1; }
                     if (i == 2)
-                    { Database = "audit"; Command1 = "ALTER DATABASE AUDIT SET SINGLE_USER WITH ROLLBACK IMMEDIATE"; Command2 = "ALTER DATABASE AUDIT SET MULTI_USER WITH ROLLBACK IMMEDIATE"; Backuposition = BackupPath + @"\SQLBACKUP\pmDatabak.dat"; FLAGS = 2; }
+                    { Database = "audit"; SingleUserCommand = "ALTER DATABASE AUDIT SET SINGLE_USER WITH ROLLBACK IMMEDIATE"; MultiUserCommand = "ALTER DATABASE AUDIT SET MULTI_USER WITH ROLLBACK IMMEDIATE"; BackupFile = BackupPath + @"\SQLBACKUP\pmDatabak.dat"; FileNumber = 2; }
                     if (i == 3)
-                    { Database = "pm_picts"; Command1 = "ALTER DATABASE PM_PICTS SET SINGLE_USER WITH ROLLBACK IMMEDIATE"; Command2 = "ALTER DATABASE PM_PICTS SET MULTI_USER WITH ROLLBACK IMMEDIATE"; Backuposition = BackupPath + @"\SQLBACKUP\pmPICSbak.dat"; FLAGS = 1;  }
+                    { Database = "pm_picts"; SingleUserCommand = "ALTER DATABASE PM_PICTS SET SINGLE_USER WITH ROLLBACK IMMEDIATE"; MultiUserCommand = "ALTER DATABASE PM_PICTS SET MULTI_USER WITH ROLLBACK IMMEDIATE"; BackupFile = BackupPath + @"\SQLBACKUP\pmPICSbak.dat"; FileNumber = 1;  }
 
                     if (i > 3)
                     { break; }
@@ -1272,7 +1272,7 @@ namespace CSharpUpdater
                         // SINGLE_USER WITH ROLLBACK IMMEDIATE disconnects every other session and
                         // rolls back its open work, which gives RESTORE exclusive use. MULTI_USER
                         // afterwards opens the database again.
-                        using (SqlCommand cmdTemp = new SqlCommand(Command1, cn))
+                        using (SqlCommand cmdTemp = new SqlCommand(SingleUserCommand, cn))
                         {
                             cmdTemp.Parameters.AddWithValue("@Database", Database.ToString());
                             cmdTemp.Connection = cn;
@@ -1290,8 +1290,8 @@ namespace CSharpUpdater
                         {
                             cmdInsert.Connection = cn;
                             cmdInsert.Parameters.AddWithValue("@Database", Database);
-                            cmdInsert.Parameters.AddWithValue("@Path", Backuposition);
-                            cmdInsert.Parameters.AddWithValue("@fileno", FLAGS);
+                            cmdInsert.Parameters.AddWithValue("@Path", BackupFile);
+                            cmdInsert.Parameters.AddWithValue("@fileno", FileNumber);
                             cmdInsert.CommandTimeout = 0;
                             cmdInsert.ExecuteNonQuery();
                         }
@@ -1302,7 +1302,7 @@ namespace CSharpUpdater
                     {
                         cn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["Master"].ConnectionString;
                         cn.Open();
-                        using (SqlCommand cmdTemp = new SqlCommand(Command2, cn))
+                        using (SqlCommand cmdTemp = new SqlCommand(MultiUserCommand, cn))
                         {
                             cmdTemp.Connection = cn;
                             cmdTemp.Parameters.AddWithValue("@Database", Database);
@@ -1422,14 +1422,14 @@ namespace CSharpUpdater
             {
                 // FILES.TXT holds one report file name per CRLF line. Names with no copy in the
                 // backup _REPORTS folder, blank lines included, are skipped.
-                StreamReader reader3 = new StreamReader(CurDir + "\\FILES.TXT");
-                string[] separatingStrings3 = { "\r\n" };
-                string[] TXTFILE = reader3.ReadToEnd().Split(separatingStrings3, StringSplitOptions.None);
-                reader3.Close();
+                StreamReader reader = new StreamReader(CurDir + "\\FILES.TXT");
+                string[] separatingStrings = { "\r\n" };
+                string[] TXTFILE = reader.ReadToEnd().Split(separatingStrings, StringSplitOptions.None);
+                reader.Close();
                 string temp;
-                foreach (string word3 in TXTFILE)
+                foreach (string word in TXTFILE)
                 {
-                    temp = word3.Trim();
+                    temp = word.Trim();
                     if (System.IO.File.Exists(BackupPath + "\\_REPORTS\\" + temp.Trim()))
                     {
                         System.IO.File.Copy(BackupPath + "\\_REPORTS\\" + temp.Trim(), FolderPath + "\\_REPORTS\\" + temp.Trim(), true);
