@@ -615,12 +615,12 @@ namespace CSharpUpdater
                 // File names are per second. Two errors in the same second share one file, and
                 // File.Create empties it first, so only the later message remains. DateTime.Today
                 // stamps the date with a midnight time.
-                File.Create(CurDir + $"\\Log\\" + date + ".txt").Close();
+                File.Create(CurDir + @"\Log\" + date + ".txt").Close();
                 StreamWriter logFile = new StreamWriter(CurDir + @"\Log\" + date + ".txt", true);
                 logFile.WriteLine(DateTime.Today + " - " + Error);
                 logFile.Close();
             }
-            catch (Exception x)
+            catch (Exception)
             {
                 MessageBox.Show("Failed to Write To Error Log. Please contact Contoso technical support at " + OfficePhone);
             }
@@ -1274,7 +1274,7 @@ namespace CSharpUpdater
                         // afterwards opens the database again.
                         using (SqlCommand cmdTemp = new SqlCommand(SingleUserCommand, cn))
                         {
-                            cmdTemp.Parameters.AddWithValue("@Database", Database.ToString());
+                            cmdTemp.Parameters.AddWithValue("@Database", Database);
                             cmdTemp.Connection = cn;
                             cmdTemp.CommandTimeout = 0;
                             cmdTemp.ExecuteNonQuery();
@@ -1626,7 +1626,7 @@ namespace CSharpUpdater
                 this.Hide();
                 ErrorForm ef = new ErrorForm();
                 ef.Show();
-                MessageBox.Show("There is a problem with the chosen installation folder. Please contact Contoso for assistance at 555-555-0100");
+                MessageBox.Show("There is a problem with the chosen installation folder. Please contact Contoso for assistance at " + OfficePhone);
 
 
             }
