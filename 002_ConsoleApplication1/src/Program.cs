@@ -32,17 +32,12 @@ namespace ConsoleApplication1
             string passWord = args[5];
             string version = args[6];
 
-            string queryString1 = "(createon >= ''" + startDate + "'";
-            string queryString2 = "(createon >= ''" + startDate + "') AND";
             // Each single quote in a date is doubled so it stays inside its literal, for example
             // a'b becomes a''b.
-            string queryString3 = "(createon >= '" + startDate.Replace("'", "''") + "') AND (createon <='" + endDate.Replace("'", "''") + "')";
-            string elename = string.Join(" ", new string[] { "This", "is", "'" + startDate + "'", "concatenated", "string." });
-            string below = string.Join("(createon >= ", new string[] { "'" + startDate + "'" });
-            string fullstr = queryString3;
+            string queryString = "(createon >= '" + startDate.Replace("'", "''") + "') AND (createon <='" + endDate.Replace("'", "''") + "')";
             // DateTime.Parse throws FormatException on an unreadable start date, which stops the
             // run before sign-in.
-            DateTime dt = DateTime.Parse(startDate);
+            DateTime.Parse(startDate);
             ITPro3Service tPro3Service = new TPro3Service();
             User user = new User
             {
@@ -60,7 +55,7 @@ namespace ConsoleApplication1
                 Object = "transaction",
                 RefName = "transactionread",
                 Fields = "salesdocumentname,amount,createon",
-                Query = fullstr
+                Query = queryString
             };
             // Hide
             ShowWindow(handle, SW_HIDE);
