@@ -73,7 +73,7 @@ namespace TPro3Api
             {
                 RefName = "customer",
                 DisplayName = String.Format("{0} {1}", cFirstName, cLastName),
-                Name = string.Format("C{0:0000000000}", (Decimal)Convert.ToInt32(cNumber))
+                Name = string.Format("C{0:0000000000}", Convert.ToInt32(cNumber))
             };
 
             //define an "Update" function that takes an object and updates the db (if 'customer' exists, it updates it)
@@ -136,10 +136,10 @@ namespace TPro3Api
             createContactCondition.Add(updateContact); //update if success
             // Because it sits inside the customer condition, the contact is created only when the
             // customer succeeded and the contact update then failed.
-            Condition ContactFailed = new Condition("{!contact.responsestatus!} != 'success'");
-            ContactFailed.Add(createContact); //create if failure
+            Condition contactFailed = new Condition("{!contact.responsestatus!} != 'success'");
+            contactFailed.Add(createContact); //create if failure
 
-            createContactCondition.Add(ContactFailed);
+            createContactCondition.Add(contactFailed);
 
             content.Add(createContactCondition);
             //Sales Invoice
@@ -164,22 +164,20 @@ namespace TPro3Api
 
             //cut out all of the leading zeroes on the ticket number (which can be 17 to 20 digits long)... considering that the fourth number is the distributor number
             //this means that the last 8 digits (or less) are the only ones that we care about
-            string tick = null;
             // This keeps the last 8 characters of the ticket number, so "00000000012345678" gives
             // "12345678". A ticket shorter than 8 characters after trimming makes Substring throw.
             // The length is taken from the trimmed string but the cut is made on the untrimmed
             // one.
-            tick = cTicketnum.Substring(cTicketnum.Trim().Length - 8);
+            string tick = cTicketnum.Substring(cTicketnum.Trim().Length - 8);
 
             lineItem.ItemDisplayName = "Ticket # " + tick;  // Get Ticket # from txt filename "WRP_TPRO8#_Name.txt"
             lineItem.ItemName = "MD001";    // This is the Default Item Title for all Monthly Dues
 
             //price must come from a text file in the format "!F {LNRCVTOT(17,8)}"... the cAmount (customer amount) comes from the NetChex system amount exported in the filename
             //it will take on the form                                                  "WRP_TPRO8#_Name_Number_Amount_DueDate.txt"
-            decimal amt = Convert.ToDecimal(cAmount);
             // Convert.ToDecimal uses the current culture, so the decimal separator in the amount
             // argument must match it, or it throws.
-            lineItem.Price = amt;
+            lineItem.Price = Convert.ToDecimal(cAmount);
 
             lineItem.Quantity = 1;    // Default is 1
 
@@ -222,16 +220,16 @@ namespace TPro3Api
             // The charge amount is the sum of each line's Price plus each subtotal's Amount.
             // Quantity is not multiplied in, so with the single line of quantity 1 and no
             // subtotals it equals the amount argument.
-            decimal d = new Decimal(0);
+            decimal total = 0;
 
             foreach (LineItem li in sinv.LineItems)
-                d += (decimal)li.Price;
+                total += li.Price;
 
             foreach (Subtotal st in sinv.Subtotals)
-                d += (decimal)st.Amount;
+                total += st.Amount;
 
 
-            transaction.Amount = d;
+            transaction.Amount = total;
 
 
             //?Sets the Authorizing Contact (and corresponding customer. May not affect the status of record in the system if it's already been set)
