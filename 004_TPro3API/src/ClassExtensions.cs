@@ -25,7 +25,7 @@ namespace TPro3API
         {
             // Only the lambda body is parsed, so the lambda parameter's name never appears in the
             // result.
-            var fe = GetReferenceFieldExpression<T, Field<T>>(container, fieldExpression.Body);
+            var fe = GetReferenceFieldExpression<T, TResult>(container, fieldExpression.Body);
             return new RefField<TResult> { Expression = fe.FieldExpression };
         }
 
@@ -42,7 +42,7 @@ namespace TPro3API
         {
             // Same as the Field<TResult> overload, for lambdas that point at a plain property
             // value.
-            var fe = GetReferenceFieldExpression<T, Field<T>>(container, fieldExpression.Body);
+            var fe = GetReferenceFieldExpression<T, TResult>(container, fieldExpression.Body);
             return new RefField<TResult> { Expression = fe.FieldExpression };
         }
 

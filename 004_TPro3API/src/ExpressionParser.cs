@@ -25,7 +25,7 @@ namespace TPro3API
             // All casts are taken up front. Only the one that matches NodeType is non-null, and
             // only its case uses it.
             var binaryExpression = expression as BinaryExpression;
-            var unaryExpress = expression as UnaryExpression;
+            var unaryExpression = expression as UnaryExpression;
             var memberExpression = expression as MemberExpression;
             var constantExpression = expression as ConstantExpression;
             var callExpression = expression as MethodCallExpression;
@@ -43,7 +43,7 @@ namespace TPro3API
                     // Lambda and Convert nodes are unwrapped, passing the same flags down.
                     return Parse(((LambdaExpression) expression).Body, useObjName, isResponsestatus);
                 case ExpressionType.Convert:
-                    return Parse(unaryExpress.Operand, useObjName, isResponsestatus);
+                    return Parse(unaryExpression.Operand, useObjName, isResponsestatus);
                 case ExpressionType.Call:
                     var methodInfo = callExpression.Method;
                     // A bool-returning Contains becomes an IN list. Both the instance form
@@ -88,8 +88,8 @@ namespace TPro3API
                     }
 
                     // Any other call is evaluated now, and its result is used as a value.
-                    var name = Expression.Lambda(callExpression).Compile().DynamicInvoke();
-                    var refField = name as IRefField;
+                    var result = Expression.Lambda(callExpression).Compile().DynamicInvoke();
+                    var refField = result as IRefField;
 
                     //if the IRefField is a string, add quotes anyway
                     if (refField != null)
@@ -99,11 +99,11 @@ namespace TPro3API
                         var type = refField.GetType().GenericTypeArguments.First();
                         if (type == typeof(string) || type == typeof(Guid))
                         {
-                            name = string.Format("'{0}'", refField.Expression);
+                            result = string.Format("'{0}'", refField.Expression);
                         }
                     }
 
-                    return FormatConstant(Expression.Constant(name), false, false);
+                    return FormatConstant(Expression.Constant(result), false, false);
                 case ExpressionType.AndAlso:
                     left = binaryExpression.Left;
                     right = binaryExpression.Right;
@@ -142,12 +142,12 @@ namespace TPro3API
                 case ExpressionType.Not:
                     // The negated operand may be wrapped in a Convert, as with a nullable bool. In
                     // that case the member is taken from inside the Convert.
-                    if (unaryExpress.Operand.NodeType == ExpressionType.MemberAccess)
-                        memberExpression = unaryExpress.Operand as MemberExpression;
-                    else if (unaryExpress.Operand.NodeType == ExpressionType.Convert)
-                        memberExpression = (unaryExpress.Operand as UnaryExpression).Operand as MemberExpression;
+                    if (unaryExpression.Operand.NodeType == ExpressionType.MemberAccess)
+                        memberExpression = unaryExpression.Operand as MemberExpression;
+                    else if (unaryExpression.Operand.NodeType == ExpressionType.Convert)
+                        memberExpression = (unaryExpression.Operand as UnaryExpression).Operand as MemberExpression;
                     if (memberExpression == null)
-                        throw new NotSupportedException("Only a member can be negated: " + unaryExpress.Operand.NodeType);
+                        throw new NotSupportedException("Only a member can be negated: " + unaryExpression.Operand.NodeType);
 
                     // !x becomes "x != 'True'", or "x != 'success'" for IsSuccessful. With object
                     // names it becomes "{!x!} != 'True'".
@@ -167,12 +167,12 @@ namespace TPro3API
                     //There is a bug in TPro's API. A check on ResponseStatus is ='success' and not =True
                     if (constExpression != null)
                     {
-                        var tag = ((FieldInfo)memberExpression.Member).GetValue(constExpression.Value);
-                        if (tag != null && tag.GetType().GetTypeInfo().IsEnum)
+                        var value = ((FieldInfo)memberExpression.Member).GetValue(constExpression.Value);
+                        if (value != null && value.GetType().GetTypeInfo().IsEnum)
                         {
-                            tag = ((Enum)tag).GetName();
+                            value = ((Enum)value).GetName();
                         }
-                        return FormatConstant(Expression.Constant(Convert.ToString(tag, CultureInfo.InvariantCulture)), false);
+                        return FormatConstant(Expression.Constant(Convert.ToString(value, CultureInfo.InvariantCulture)), false);
 
                     }
                     var memberName = BuildMemberName(memberExpression, useObjName);
@@ -295,8 +295,8 @@ namespace TPro3API
             // A static property is evaluated now and formatted as a constant.
             if (member.GetMethod != null && member.GetMethod.IsStatic)
             {
-                var lamba = Expression.Lambda(expression).Compile().DynamicInvoke();
-                return Parse(Expression.Constant(lamba));
+                var value = Expression.Lambda(expression).Compile().DynamicInvoke();
+                return Parse(Expression.Constant(value));
             }
 
 
@@ -368,7 +368,7 @@ namespace TPro3API
             // A Guid is quoted even when useQuotes is false.
             if (useQuotes || type == typeof (Guid))
             {
-                if (!numeric.Contains((type)))
+                if (!numeric.Contains(type))
                 {
                     return string.Format("'{0}'", Convert.ToString(val).Replace("'", "''"));
                 }

@@ -110,7 +110,7 @@ namespace TPro3API
                 using (var response = (HttpWebResponse)req.EndGetResponse(t))
                 {
                     // A completed response with any status other than 200 becomes code "999.999".
-                    if ((int)response.StatusCode != 200)
+                    if (response.StatusCode != HttpStatusCode.OK)
                         return new Response("999.999", "Server Responded with: " + response.StatusDescription);
 
 

@@ -113,11 +113,11 @@ namespace TPro3API
             { get; private set; }
 
 			public Auth() { }
-			public Auth(string errornumber, string errordesction)
+			public Auth(string errornumber, string errordescription)
 			{
 				Errors = new ReadOnlyCollection<Error>(new List<Error>() 
 				{
-					new Error(errornumber, errordesction)
+					new Error(errornumber, errordescription)
 				});
 			}
         }

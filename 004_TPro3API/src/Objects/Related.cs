@@ -12,7 +12,7 @@ namespace TPro3API.Objects
         override public string ToString()
         {
             if (!string.IsNullOrEmpty(Name) && !string.IsNullOrEmpty(Name.Value)) { return Name.Value; }
-            else if (ID != null && ID != null && ID.Value != System.Guid.Empty)
+            else if (ID != null && ID.Value != System.Guid.Empty)
             {
                 return ID.ToString();
             }
