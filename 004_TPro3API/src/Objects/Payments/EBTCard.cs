@@ -33,12 +33,9 @@ namespace TPro3API.Objects.Payments
             /// <returns></returns>
             public static EBTCard Randomize
             {
-                // Always returns the keyed card with zero cashback, whatever the random draw is.
+                // Always returns the keyed card with zero cashback.
                 get
                 {
-                    var random = new Random();
-                    int val = random.Next(1);
-
                     return VI1119K();
                 }
             }
